@@ -1,0 +1,199 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace BreakingoutGame
+{
+  /// <summary>
+  /// Ball that moves by a unit direction times a speed and reflects off the side and top walls, the
+  /// paddle and bricks.
+  /// </summary>
+  internal class Ball
+  {
+    /// <summary>
+    /// Reflection factor for brick hits; starts at -1 and is multiplied by ballMotion, so
+    /// ballMotion(-1) makes later brick hits keep the direction instead of reversing it.
+    /// </summary>
+    private float i = -1f;
+    private const float ballStartSpeed = 6f;
+    private Vector2 motion;
+    private Vector2 position;
+    private Rectangle bounds;
+    private bool collided;
+    private bool paddleCollide;
+    private SoundEffect soundeffect;
+    private float j;
+    private float k;
+    private Rectangle area;
+    private float ballSpeed;
+    private Texture2D texture;
+    private Rectangle screenBounds;
+    private Rectangle PaddleRect;
+
+    /// <summary>
+    /// Hit box at the current position, always sized from the 14x14 source cell rather than the
+    /// whole texture.
+    /// </summary>
+    public Rectangle Bounds
+    {
+      get
+      {
+        this.bounds.X = (int) this.position.X;
+        this.bounds.Y = (int) this.position.Y;
+        this.bounds.Width = this.area.Width;
+        this.bounds.Height = this.area.Height;
+        return this.bounds;
+      }
+    }
+
+    public Ball(Texture2D texture, Rectangle screenBounds, SoundEffect sound)
+    {
+      this.bounds = new Rectangle(0, 0, texture.Width, texture.Height);
+      this.texture = texture;
+      this.screenBounds = screenBounds;
+      this.soundeffect = sound;
+      // One 14x14 cell of the sprite sheet; setK moves it sideways to pick the frame.
+      this.area = new Rectangle(0, 0, 14, 14);
+    }
+
+    public void up(Rectangle rect)
+    {
+      this.position.X = (float) (rect.X + rect.Width / 2);
+    }
+
+    public void setPos(float j)
+    {
+      this.j = j;
+    }
+
+    public void locked(Rectangle rect)
+    {
+      this.position.X = (float) ((double) rect.X + (double) this.j);
+    }
+
+    public void Update()
+    {
+      this.collided = false;
+      // Motion is kept normalized, so ballSpeed is pixels per update.
+      this.position += this.motion * this.ballSpeed;
+      this.CheckWallCollision();
+    }
+
+    private void CheckWallCollision()
+    {
+      if ((double) this.position.X < (double) this.screenBounds.X)
+      {
+        this.position.X = (float) this.screenBounds.X;
+        this.motion.X *= -1f;
+      }
+      // The right edge is tested with half the texture width but the ball is clamped a full
+      // texture width in from the edge.
+      if ((double) this.position.X + (double) (this.texture.Width / 2) > (double) (this.screenBounds.Width + this.screenBounds.X))
+      {
+        this.position.X = (float) (this.screenBounds.Right - this.texture.Width);
+        this.motion.X *= -1f;
+      }
+      // Only the top wall reflects; the bottom is left open and checked by OffBottom.
+      if ((double) this.position.Y >= (double) this.screenBounds.Y)
+        return;
+      this.position.Y = (float) this.screenBounds.Y;
+      this.motion.Y *= -1f;
+    }
+
+    public void SetInStartPosition(Rectangle paddleLocation)
+    {
+      System.Random random = new System.Random();
+      // Random x of 2 or 3 and y of -2 or -3 before normalizing, so the ball always starts up and
+      // to the right.
+      this.motion = new Vector2((float) random.Next(2, 4), (float) -random.Next(2, 4));
+      this.motion.Normalize();
+      this.ballSpeed = 6f;
+      this.PaddleRect = paddleLocation;
+      this.position.Y = (float) paddleLocation.Y - (float) this.texture.Height;
+      this.position.X = (float) (paddleLocation.X + (paddleLocation.Width - this.texture.Width) / 2);
+    }
+
+    public bool OffBottom()
+    {
+      if ((double) this.position.Y <= (double) this.screenBounds.Height)
+        return false;
+      return true;
+    }
+
+    public bool PaddleCollision(Rectangle paddleLocation)
+    {
+      this.paddleCollide = false;
+      // Collision box is half the texture wide, matching the right-wall test.
+      Rectangle rect2 = new Rectangle((int) this.position.X, (int) this.position.Y, this.texture.Width / 2, this.texture.Height);
+      if (paddleLocation.Intersects(rect2))
+      {
+        Rectangle intersection = Rectangle.Intersect(rect2, paddleLocation);
+        this.soundeffect.Play();
+        this.position.Y = (float) paddleLocation.Y - (float) this.texture.Height;
+        // Only the sign matters since the vector is normalized below; the ball always leaves
+        // upward.
+        this.motion.Y = -6f;
+        // Horizontal push grows with distance from the paddle center in integer steps of 10 px;
+        // with a hit 45 px right of center x = 4, normalized with y = -6 to about (0.55, -0.83).
+        this.motion.X = (float) ((intersection.X + intersection.Width / 2 - (paddleLocation.X + paddleLocation.Width / 2)) / 10);
+        this.motion.Normalize();
+        this.paddleCollide = true;
+      }
+      return this.paddleCollide;
+    }
+
+    public void Deflection(Brick bric, Rectangle c)
+    {
+      // Handles one brick per update; Update clears the flag.
+      if (this.collided)
+        return;
+      int num1 = bric.Location.X + bric.Location.Width / 2 - (this.Bounds.X + this.Bounds.Width / 2);
+      int num2 = bric.Location.Y + bric.Location.Height / 2 - (this.Bounds.Y + this.Bounds.Height / 2);
+      // A larger horizontal than vertical center offset means a side hit, so the x component
+      // flips; otherwise y flips.
+      if (System.Math.Abs(num1) > System.Math.Abs(num2))
+      {
+        this.motion.X *= this.i;
+      }
+      else
+      {
+        this.motion.Y *= this.i;
+      }
+      this.collided = true;
+    }
+
+    public void Draw(SpriteBatch spriteBatch)
+    {
+      spriteBatch.Draw(this.texture, this.position, new Rectangle?(this.area), Color.White);
+    }
+
+    public float speed
+    {
+      get
+      {
+        return this.ballSpeed;
+      }
+      set
+      {
+        this.ballSpeed = value;
+      }
+    }
+
+    public void ballMotion(int j)
+    {
+      this.i *= (float) j;
+    }
+
+    public void setPosition(float j)
+    {
+      this.position.X = j;
+    }
+
+    public void setK(byte l)
+    {
+      this.k = (float) l;
+      // Selects sprite frame l; e.g. l = 3 gives source x 42.
+      this.area.X = (int) (byte) this.k * 14;
+    }
+  }
+}
