@@ -46,9 +46,8 @@ namespace BreakingoutGame
 
     public void SetInStartPosition()
     {
-      // Height is read from the old bounds, which are still empty on the first call, so the paddle
-      // ends 5 px above the bottom and reaches below it by its 15 px height.
-      this.paddleBounds = new Rectangle(this.mousestate.X, this.screenBounds.Bottom - this.paddleBounds.Height - 5, 150, 15);
+      // The 15 px high paddle ends 5 px above the bottom.
+      this.paddleBounds = new Rectangle(this.mousestate.X, this.screenBounds.Bottom - 15 - 5, 150, 15);
     }
 
     public void Draw(SpriteBatch spriteBatch)
