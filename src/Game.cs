@@ -34,8 +34,13 @@ namespace BreakingoutGame
         internal int level, lives, bricksBroken;
         internal Paddle paddle;
         internal Ball ball;
-        // The ball rests on the paddle until a left click launches it.
-        internal bool ballInFlight;
+        // The ball rests on the paddle until a left click launches it; a caught ball is held where
+        // it landed until a click releases it.
+        internal bool ballInFlight, ballCaught;
+        // Power-up effects: the through-ball (5), catch (6) and fireballs (13).
+        internal bool throughBall, catchBall, fireballsOn;
+        internal List<Powerups> powerups = new List<Powerups>();
+        internal List<Fireball> fireballs = new List<Fireball>();
 
         List<Stars> stars = new List<Stars>();
         List<MagicBall> sparkles = new List<MagicBall>();
@@ -67,6 +72,8 @@ namespace BreakingoutGame
             brickSound = SoundEffect.FromFile(ContentFile("brick.wav"));
             font = Content.Load<SpriteFont>("font");
             splash = new SplashScreen(screen, logo, font);
+            paddle = new Paddle(paddleTexture, screen);
+            ball = new Ball(ballTexture, screen, paddleSound);
         }
 
         string ContentFile(string name)
@@ -134,8 +141,6 @@ namespace BreakingoutGame
             lives = 3;
             bricksBroken = 0;
             result = null;
-            paddle = new Paddle(paddleTexture, screen);
-            ball = new Ball(ballTexture, screen, paddleSound);
             sparkles.Clear();
             StartLevel();
             state = Screen.Play;
@@ -149,24 +154,56 @@ namespace BreakingoutGame
             ServeBall();
         }
 
+        /// <summary>
+        /// Puts paddle and ball back to start and ends every power-up effect.
+        /// </summary>
         void ServeBall()
         {
+            EndBallEffects();
+            paddle.SetInStartPosition();
             ball.SetInStartPosition(paddle.GetBounds());
             ballInFlight = false;
+            ballCaught = false;
+            powerups.Clear();
+            fireballs.Clear();
+        }
+
+        void EndBallEffects()
+        {
+            if (throughBall)
+            {
+                ball.ballMotion(-1);
+                ball.setK(0);
+            }
+            throughBall = false;
+            catchBall = false;
+            fireballsOn = false;
         }
 
         void UpdatePlay(GameTime gameTime, MouseState mouse)
         {
             paddle.Update();
+            Rectangle paddleBounds = paddle.GetBounds();
             if (!ballInFlight)
             {
-                ball.up(paddle.GetBounds());
+                ball.up(paddleBounds);
                 ballInFlight = Clicked(mouse);
+            }
+            else if (ballCaught)
+            {
+                ball.locked(paddleBounds);
+                ballCaught = !Clicked(mouse);
             }
             else
             {
+                if (fireballsOn && Clicked(mouse))
+                    fireballs.Add(new Fireball(powerupTexture, new Rectangle(paddleBounds.Center.X - 10, paddleBounds.Y - 20, 20, 20), 600f));
                 ball.Update();
-                ball.PaddleCollision(paddle.GetBounds());
+                if (ball.PaddleCollision(paddleBounds) && catchBall)
+                {
+                    ball.setPos(ball.Bounds.X - paddleBounds.X);
+                    ballCaught = true;
+                }
                 foreach (Brick brick in bricks.ToArray())
                 {
                     if (brick.CheckCollision(ball))
@@ -174,6 +211,29 @@ namespace BreakingoutGame
                 }
                 if (ball.OffBottom())
                     LoseLife();
+            }
+            foreach (Fireball fireball in fireballs.ToArray())
+            {
+                fireball.Update(gameTime);
+                if (fireball.Position.Bottom < screen.Top)
+                    fireballs.Remove(fireball);
+            }
+            foreach (Brick brick in bricks.ToArray())
+            {
+                if (brick.CollisionBall(fireballs))
+                    BreakBrick(brick);
+            }
+            foreach (Powerups powerup in powerups.ToArray())
+            {
+                powerup.update(gameTime);
+                powerup.PaddleCollision(paddle.GetBounds());
+                if (powerup.pUp)
+                {
+                    powerups.Remove(powerup);
+                    ApplyPowerup(powerup.pNo);
+                }
+                else if (powerup.location.Top > screen.Bottom)
+                    powerups.Remove(powerup);
             }
             foreach (MagicBall sparkle in sparkles.ToArray())
             {
@@ -190,8 +250,69 @@ namespace BreakingoutGame
         {
             bricks.Remove(brick);
             bricksBroken += brick.brickOut;
+            // Slots: drop flag, power-up number, the brick's X and Y.
+            int[] drop = brick.powerupDetails;
+            if (drop[0] == 1)
+                powerups.Add(new Powerups(powerupTexture, new Rectangle(drop[2], drop[3], brick.Location.Width, brick.Location.Height), drop[1], screen));
             Vector2 drift = new Vector2((float)random.NextDouble() * 2 - 1, (float)random.NextDouble() * 2 - 1);
             sparkles.Add(new MagicBall(starTexture, brick.Location.Center.ToVector2(), drift));
+        }
+
+        void ApplyPowerup(int number)
+        {
+            Rectangle bounds = paddle.position;
+            switch (number)
+            {
+                case 1:
+                    bounds.Width += 50;
+                    paddle.position = bounds;
+                    break;
+                case 2:
+                    bounds.Width = Math.Max(50, bounds.Width - 50);
+                    paddle.position = bounds;
+                    break;
+                case 3:
+                    ball.speed += 2;
+                    break;
+                case 4:
+                    ball.speed = Math.Max(2, ball.speed - 2);
+                    break;
+                case 5:
+                    // Bricks no longer turn the ball; a second one must not turn that back.
+                    if (!throughBall)
+                    {
+                        ball.ballMotion(-1);
+                        ball.setK(1);
+                        throughBall = true;
+                    }
+                    break;
+                case 6:
+                    catchBall = true;
+                    break;
+                case 7:
+                    lives++;
+                    break;
+                case 8:
+                    LoseLife();
+                    break;
+                case 9:
+                    bricks.Clear();
+                    NextLevel();
+                    break;
+                case 10:
+                    ball.speed = 6;
+                    break;
+                case 11:
+                    bounds.Width = 150;
+                    paddle.position = bounds;
+                    break;
+                case 12:
+                    EndBallEffects();
+                    break;
+                case 13:
+                    fireballsOn = true;
+                    break;
+            }
         }
 
         void LoseLife()
@@ -266,6 +387,10 @@ namespace BreakingoutGame
                 brick.Draw(spriteBatch);
             foreach (MagicBall sparkle in sparkles)
                 sparkle.draw(spriteBatch);
+            foreach (Powerups powerup in powerups)
+                powerup.Draw(spriteBatch);
+            foreach (Fireball fireball in fireballs)
+                fireball.Draw(spriteBatch);
             paddle.Draw(spriteBatch);
             ball.Draw(spriteBatch);
             // Below the lowest row of bricks of any level.
