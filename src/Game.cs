@@ -25,6 +25,8 @@ namespace BreakingoutGame
         SpriteFont font;
 
         SplashScreen splash;
+        // The volume keys send the system's volume commands through it.
+        Sound sound = new Sound();
         internal Screen state = Screen.Splash;
         // What the menu says of the last game: over or won.
         internal string result;
@@ -106,6 +108,7 @@ namespace BreakingoutGame
                     break;
                 case Screen.Menu:
                     UpdateStars(gameTime);
+                    UpdateVolume(keys);
                     if (Pressed(keys, Keys.Escape))
                         Exit();
                     else if (Pressed(keys, Keys.Enter) || Clicked(mouse))
@@ -113,6 +116,7 @@ namespace BreakingoutGame
                     break;
                 case Screen.Play:
                     UpdateStars(gameTime);
+                    UpdateVolume(keys);
                     if (Pressed(keys, Keys.Escape))
                         state = Screen.Menu;
                     else
@@ -126,6 +130,16 @@ namespace BreakingoutGame
         bool Pressed(KeyboardState keys, Keys key)
         {
             return keys.IsKeyDown(key) && oldKeys.IsKeyUp(key);
+        }
+
+        void UpdateVolume(KeyboardState keys)
+        {
+            if (Pressed(keys, Keys.Up))
+                sound.up();
+            if (Pressed(keys, Keys.Down))
+                sound.down();
+            if (Pressed(keys, Keys.M))
+                sound.mute();
         }
 
         bool Clicked(MouseState mouse)

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -121,6 +123,34 @@ namespace BreakingoutGame.Tests
             int y = game.ball.Bounds.Y;
             Step(game);
             return game.ball.Bounds.Y == y;
+        }
+
+        [DllImport("libc")]
+        static extern int dup(int fd);
+
+        [DllImport("libc")]
+        static extern int dup2(int fd, int to);
+
+        [DllImport("libc")]
+        static extern int open(string path, int flags);
+
+        /// <summary>
+        /// What the action writes on the process's standard error, where User32.dll prints.
+        /// </summary>
+        static string[] Stderr(Action action)
+        {
+            string path = Path.GetTempFileName();
+            int saved = dup(2);
+            dup2(open(path, 1), 2);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                dup2(saved, 2);
+            }
+            return File.ReadAllLines(path);
         }
 
         static Rectangle[] Layout(int level)
@@ -279,6 +309,24 @@ namespace BreakingoutGame.Tests
             Assert.DoesNotContain(fireball, game.fireballs);
             Assert.DoesNotContain(target, game.bricks);
             Assert.Equal(count - game.bricks.Count, game.bricksBroken);
+        }
+
+        [Fact]
+        public void VolumeKeysActOncePerPressInPlayAndMenu()
+        {
+            Game game = Play();
+            string[] printed = Stderr(() =>
+            {
+                Step(game, Keys.Up);
+                Step(game, Keys.Up);
+                Step(game, Keys.Down);
+                Step(game, Keys.M);
+                Step(game, Keys.Escape);
+                Step(game, Keys.Up);
+            });
+            int volume = int.Parse(printed[0].Split(' ')[1]);
+            Assert.Equal(new[] { "volume " + volume, "volume " + (volume - 2), "volume " + (volume - 2) + " (muted)", "volume " + volume + " (muted)" }, printed);
+            Assert.Equal(Game.Screen.Menu, game.state);
         }
     }
 }
