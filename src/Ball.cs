@@ -86,11 +86,10 @@ namespace BreakingoutGame
         this.position.X = (float) this.screenBounds.X;
         this.motion.X *= -1f;
       }
-      // The right edge is tested with half the texture width but the ball is clamped a full
-      // texture width in from the edge.
-      if ((double) this.position.X + (double) (this.texture.Width / 2) > (double) (this.screenBounds.Width + this.screenBounds.X))
+      // The right edge is tested and clamped with the width of one sprite cell.
+      if ((double) this.position.X + (double) this.area.Width > (double) (this.screenBounds.Width + this.screenBounds.X))
       {
-        this.position.X = (float) (this.screenBounds.Right - this.texture.Width);
+        this.position.X = (float) (this.screenBounds.Right - this.area.Width);
         this.motion.X *= -1f;
       }
       // Only the top wall reflects; the bottom is left open and checked by OffBottom.
@@ -110,7 +109,7 @@ namespace BreakingoutGame
       this.ballSpeed = 6f;
       this.PaddleRect = paddleLocation;
       this.position.Y = (float) paddleLocation.Y - (float) this.texture.Height;
-      this.position.X = (float) (paddleLocation.X + (paddleLocation.Width - this.texture.Width) / 2);
+      this.position.X = (float) (paddleLocation.X + (paddleLocation.Width - this.area.Width) / 2);
     }
 
     public bool OffBottom()
@@ -123,8 +122,8 @@ namespace BreakingoutGame
     public bool PaddleCollision(Rectangle paddleLocation)
     {
       this.paddleCollide = false;
-      // Collision box is half the texture wide, matching the right-wall test.
-      Rectangle rect2 = new Rectangle((int) this.position.X, (int) this.position.Y, this.texture.Width / 2, this.texture.Height);
+      // Collision box is one sprite cell wide, matching the right-wall test.
+      Rectangle rect2 = new Rectangle((int) this.position.X, (int) this.position.Y, this.area.Width, this.texture.Height);
       if (paddleLocation.Intersects(rect2))
       {
         Rectangle intersection = Rectangle.Intersect(rect2, paddleLocation);

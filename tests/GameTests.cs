@@ -180,6 +180,11 @@ namespace BreakingoutGame.Tests
             Assert.DoesNotContain(brick, game.bricks);
             Assert.Equal(count - game.bricks.Count, game.bricksBroken);
             Assert.Equal(brick.powerupDetails[1], Assert.Single(game.powerups).pNo);
+            // Flying up and right into the right wall, below the bricks, it turns at the wall.
+            game.ball.SetInStartPosition(new Rectangle(0, 464, 0, 15));
+            game.ball.setPosition(790);
+            Step(game);
+            Assert.Equal(800, game.ball.Bounds.Right);
         }
 
         [Fact]
