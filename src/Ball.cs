@@ -122,8 +122,8 @@ namespace BreakingoutGame
     public bool PaddleCollision(Rectangle paddleLocation)
     {
       this.paddleCollide = false;
-      // Collision box is one sprite cell wide, matching the right-wall test.
-      Rectangle rect2 = new Rectangle((int) this.position.X, (int) this.position.Y, this.area.Width, this.texture.Height);
+      // Collision box is the one-cell hit box, matching the right-wall test.
+      Rectangle rect2 = this.Bounds;
       if (paddleLocation.Intersects(rect2))
       {
         Rectangle intersection = Rectangle.Intersect(rect2, paddleLocation);
