@@ -58,7 +58,7 @@ namespace BreakingoutGame
 
     public void up(Rectangle rect)
     {
-      this.position.X = (float) (rect.X + rect.Width / 2);
+      this.position.X = rect.X + rect.Width / 2;
     }
 
     public void setPos(float j)
@@ -68,7 +68,7 @@ namespace BreakingoutGame
 
     public void locked(Rectangle rect)
     {
-      this.position.X = (float) ((double) rect.X + (double) this.j);
+      this.position.X = rect.X + this.j;
     }
 
     public void Update()
@@ -81,21 +81,21 @@ namespace BreakingoutGame
 
     private void CheckWallCollision()
     {
-      if ((double) this.position.X < (double) this.screenBounds.X)
+      if (this.position.X < this.screenBounds.X)
       {
-        this.position.X = (float) this.screenBounds.X;
+        this.position.X = this.screenBounds.X;
         this.motion.X *= -1f;
       }
       // The right edge is tested and clamped with the width of one sprite cell.
-      if ((double) this.position.X + (double) this.area.Width > (double) (this.screenBounds.Width + this.screenBounds.X))
+      if (this.position.X + this.area.Width > this.screenBounds.Width + this.screenBounds.X)
       {
-        this.position.X = (float) (this.screenBounds.Right - this.area.Width);
+        this.position.X = this.screenBounds.Right - this.area.Width;
         this.motion.X *= -1f;
       }
       // Only the top wall reflects; the bottom is left open and checked by OffBottom.
-      if ((double) this.position.Y >= (double) this.screenBounds.Y)
+      if (this.position.Y >= this.screenBounds.Y)
         return;
-      this.position.Y = (float) this.screenBounds.Y;
+      this.position.Y = this.screenBounds.Y;
       this.motion.Y *= -1f;
     }
 
@@ -104,17 +104,17 @@ namespace BreakingoutGame
       System.Random random = new System.Random();
       // Random x of 2 or 3 and y of -2 or -3 before normalizing, so the ball always starts up and
       // to the right.
-      this.motion = new Vector2((float) random.Next(2, 4), (float) -random.Next(2, 4));
+      this.motion = new Vector2(random.Next(2, 4), -random.Next(2, 4));
       this.motion.Normalize();
-      this.ballSpeed = 6f;
+      this.ballSpeed = ballStartSpeed;
       this.PaddleRect = paddleLocation;
-      this.position.Y = (float) paddleLocation.Y - (float) this.texture.Height;
-      this.position.X = (float) (paddleLocation.X + (paddleLocation.Width - this.area.Width) / 2);
+      this.position.Y = paddleLocation.Y - this.texture.Height;
+      this.position.X = paddleLocation.X + (paddleLocation.Width - this.area.Width) / 2;
     }
 
     public bool OffBottom()
     {
-      if ((double) this.position.Y <= (double) this.screenBounds.Height)
+      if (this.position.Y <= this.screenBounds.Height)
         return false;
       return true;
     }
@@ -128,13 +128,13 @@ namespace BreakingoutGame
       {
         Rectangle intersection = Rectangle.Intersect(rect2, paddleLocation);
         this.soundeffect.Play();
-        this.position.Y = (float) paddleLocation.Y - (float) this.texture.Height;
+        this.position.Y = paddleLocation.Y - this.texture.Height;
         // Only the sign matters since the vector is normalized below; the ball always leaves
         // upward.
         this.motion.Y = -6f;
         // Horizontal push grows with distance from the paddle center in integer steps of 10 px;
         // with a hit 45 px right of center x = 4, normalized with y = -6 to about (0.55, -0.83).
-        this.motion.X = (float) ((intersection.X + intersection.Width / 2 - (paddleLocation.X + paddleLocation.Width / 2)) / 10);
+        this.motion.X = (intersection.X + intersection.Width / 2 - (paddleLocation.X + paddleLocation.Width / 2)) / 10;
         this.motion.Normalize();
         this.paddleCollide = true;
       }
@@ -163,7 +163,7 @@ namespace BreakingoutGame
 
     public void Draw(SpriteBatch spriteBatch)
     {
-      spriteBatch.Draw(this.texture, this.position, new Rectangle?(this.area), Color.White);
+      spriteBatch.Draw(this.texture, this.position, this.area, Color.White);
     }
 
     public float speed
@@ -180,7 +180,7 @@ namespace BreakingoutGame
 
     public void ballMotion(int j)
     {
-      this.i *= (float) j;
+      this.i *= j;
     }
 
     public void setPosition(float j)
@@ -190,9 +190,9 @@ namespace BreakingoutGame
 
     public void setK(byte l)
     {
-      this.k = (float) l;
+      this.k = l;
       // Selects sprite frame l; e.g. l = 3 gives source x 42.
-      this.area.X = (int) (byte) this.k * 14;
+      this.area.X = (byte) this.k * 14;
     }
   }
 }

@@ -35,10 +35,9 @@ namespace BreakingoutGame
     /// </summary>
     public void update(GameTime gameTime)
     {
-      float totalSeconds = (float) gameTime.ElapsedGameTime.TotalSeconds;
-      this.starreleaseTime1 -= totalSeconds;
+      this.starreleaseTime1 -= (float) gameTime.ElapsedGameTime.TotalSeconds;
       this.position += this.motion;
-      if ((double) this.starreleaseTime1 > 0.0)
+      if (this.starreleaseTime1 > 0)
         return;
       ++this.count;
       // Steps a 1 px source cell across the sheet and wraps back at x 32, giving 32 frames.
@@ -51,7 +50,7 @@ namespace BreakingoutGame
     public void draw(SpriteBatch sprite)
     {
       // Drawn at twice the source size.
-      sprite.Draw(this.texture, this.position, new Rectangle?(this.area), Color.White, 0f, Vector2.Zero, 2f, SpriteEffects.None, 0.0f);
+      sprite.Draw(this.texture, this.position, this.area, Color.White, 0f, Vector2.Zero, 2f, SpriteEffects.None, 0.0f);
     }
   }
 }
