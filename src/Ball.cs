@@ -14,7 +14,7 @@ namespace BreakingoutGame
     /// Reflection factor for brick hits; starts at -1 and is multiplied by ballMotion, so
     /// ballMotion(-1) makes later brick hits keep the direction instead of reversing it.
     /// </summary>
-    private float i = -1f;
+    private float brickReflection = -1f;
     private const float ballStartSpeed = 6f;
     private Vector2 motion;
     private Vector2 position;
@@ -22,8 +22,8 @@ namespace BreakingoutGame
     private bool collided;
     private bool paddleCollide;
     private SoundEffect soundeffect;
-    private float j;
-    private float k;
+    private float lockOffset;
+    private float frame;
     private Rectangle area;
     private float ballSpeed;
     private Texture2D texture;
@@ -52,7 +52,7 @@ namespace BreakingoutGame
       this.texture = texture;
       this.screenBounds = screenBounds;
       this.soundeffect = sound;
-      // One 14x14 cell of the sprite sheet; setK moves it sideways to pick the frame.
+      // One 14x14 cell of the sprite sheet; setFrame moves it sideways to pick the frame.
       this.area = new Rectangle(0, 0, 14, 14);
     }
 
@@ -61,14 +61,14 @@ namespace BreakingoutGame
       this.position.X = rect.X + rect.Width / 2;
     }
 
-    public void setPos(float j)
+    public void setLockOffset(float offset)
     {
-      this.j = j;
+      this.lockOffset = offset;
     }
 
     public void locked(Rectangle rect)
     {
-      this.position.X = rect.X + this.j;
+      this.position.X = rect.X + this.lockOffset;
     }
 
     public void Update()
@@ -123,10 +123,10 @@ namespace BreakingoutGame
     {
       this.paddleCollide = false;
       // Collision box is the one-cell hit box, matching the right-wall test.
-      Rectangle rect2 = this.Bounds;
-      if (paddleLocation.Intersects(rect2))
+      Rectangle hitBox = this.Bounds;
+      if (paddleLocation.Intersects(hitBox))
       {
-        Rectangle intersection = Rectangle.Intersect(rect2, paddleLocation);
+        Rectangle intersection = Rectangle.Intersect(hitBox, paddleLocation);
         this.soundeffect.Play();
         this.position.Y = paddleLocation.Y - this.texture.Height;
         // Only the sign matters since the vector is normalized below; the ball always leaves
@@ -141,22 +141,22 @@ namespace BreakingoutGame
       return this.paddleCollide;
     }
 
-    public void Deflection(Brick bric, Rectangle c)
+    public void Deflection(Brick brick, Rectangle intersection)
     {
       // Handles one brick per update; Update clears the flag.
       if (this.collided)
         return;
-      int num1 = bric.Location.X + bric.Location.Width / 2 - (this.Bounds.X + this.Bounds.Width / 2);
-      int num2 = bric.Location.Y + bric.Location.Height / 2 - (this.Bounds.Y + this.Bounds.Height / 2);
+      int offsetX = brick.Location.X + brick.Location.Width / 2 - (this.Bounds.X + this.Bounds.Width / 2);
+      int offsetY = brick.Location.Y + brick.Location.Height / 2 - (this.Bounds.Y + this.Bounds.Height / 2);
       // A larger horizontal than vertical center offset means a side hit, so the x component
       // flips; otherwise y flips.
-      if (System.Math.Abs(num1) > System.Math.Abs(num2))
+      if (System.Math.Abs(offsetX) > System.Math.Abs(offsetY))
       {
-        this.motion.X *= this.i;
+        this.motion.X *= this.brickReflection;
       }
       else
       {
-        this.motion.Y *= this.i;
+        this.motion.Y *= this.brickReflection;
       }
       this.collided = true;
     }
@@ -178,21 +178,21 @@ namespace BreakingoutGame
       }
     }
 
-    public void ballMotion(int j)
+    public void ballMotion(int factor)
     {
-      this.i *= j;
+      this.brickReflection *= factor;
     }
 
-    public void setPosition(float j)
+    public void setPosition(float x)
     {
-      this.position.X = j;
+      this.position.X = x;
     }
 
-    public void setK(byte l)
+    public void setFrame(byte frame)
     {
-      this.k = l;
-      // Selects sprite frame l; e.g. l = 3 gives source x 42.
-      this.area.X = (byte) this.k * 14;
+      this.frame = frame;
+      // Selects sprite frame 3 at source x 42, for example.
+      this.area.X = (byte) this.frame * 14;
     }
   }
 }

@@ -187,7 +187,7 @@ namespace BreakingoutGame
             if (throughBall)
             {
                 ball.ballMotion(-1);
-                ball.setK(0);
+                ball.setFrame(0);
             }
             throughBall = false;
             catchBall = false;
@@ -215,7 +215,7 @@ namespace BreakingoutGame
                 ball.Update();
                 if (ball.PaddleCollision(paddleBounds) && catchBall)
                 {
-                    ball.setPos(ball.Bounds.X - paddleBounds.X);
+                    ball.setLockOffset(ball.Bounds.X - paddleBounds.X);
                     ballCaught = true;
                 }
                 foreach (Brick brick in bricks.ToArray())
@@ -296,7 +296,7 @@ namespace BreakingoutGame
                     if (!throughBall)
                     {
                         ball.ballMotion(-1);
-                        ball.setK(1);
+                        ball.setFrame(1);
                         throughBall = true;
                     }
                     break;
