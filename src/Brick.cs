@@ -14,29 +14,29 @@ namespace BreakingoutGame
         
         private Rectangle location;
         private Rectangle drawArea;
-        private Rectangle intvalue;
+        private Rectangle overlap;
 
-        private int BrickCount;
-        private bool count;
-        private int num = -1;
+        private int strength;
+        private bool hit;
+        private int powerupNumber = -1;
 
-        int[] list = new int[4];
+        int[] details = new int[4];
 
 
         private SoundEffect soundeffect;
 
         public int brickOut;
 
-        public Brick(Texture2D texture, Rectangle location, int bCount, SoundEffect sound, int num1)
+        public Brick(Texture2D texture, Rectangle location, int strength, SoundEffect sound, int powerupNumber)
         {
             this.texture = texture;
             this.location = location;
-            this.BrickCount = bCount;
+            this.strength = strength;
             this.soundeffect = sound;
-            this.num = num1;
-            // Picks the 100 by 100 sheet cell by bCount, so a value of 2 uses x 200 to 300.
-            this.drawArea = new Rectangle(BrickCount * 100, 0, 100, 100);
-            this.intvalue = new Rectangle();
+            this.powerupNumber = powerupNumber;
+            // Picks the 100 by 100 sheet cell by strength, so a value of 2 uses x 200 to 300.
+            this.drawArea = new Rectangle(strength * 100, 0, 100, 100);
+            this.overlap = new Rectangle();
 
 
         }
@@ -50,30 +50,30 @@ namespace BreakingoutGame
         {
             // Resets the hit flag and drop marker every call, so powerupDetails only reflects the
             // latest check.
-            count = false;
-            list[0] = 0;
+            hit = false;
+            details[0] = 0;
             if (ball.Bounds.Intersects(location))
             {
                 // The overlap is passed to the ball for deflection and also drawn in red.
-                intvalue = Rectangle.Intersect(ball.Bounds, location);
+                overlap = Rectangle.Intersect(ball.Bounds, location);
 
-                soundeffect.Play(); ;
+                soundeffect.Play();
 
-                ball.Deflection(this, intvalue); // executes deflection for the ball.
+                ball.Deflection(this, overlap); // executes deflection for the ball.
                 brickOut++; // count brick
 
-                if (num>0)
+                if (powerupNumber>0)
                 {
-                    list[0] = 1;
+                    details[0] = 1;
                 }
                 
                
 
-                count = true;
-                // Slots hold drop flag, num, and the brick's X and Y.
-                list[1] = num;
-                list[2] = location.X;
-                list[3] = location.Y;
+                hit = true;
+                // Slots hold drop flag, power-up number, and the brick's X and Y.
+                details[1] = powerupNumber;
+                details[2] = location.X;
+                details[3] = location.Y;
 
                 return true;
 
@@ -83,7 +83,7 @@ namespace BreakingoutGame
 
         public bool CollisionBall(List<Fireball> fireballList)
         {
-            count = false;
+            hit = false;
             // Returns after the first hit, so one fireball at most is removed per call; the index
             // stays valid because of that early return.
             for (int i = 0; i < fireballList.Count; i++)
@@ -92,18 +92,18 @@ namespace BreakingoutGame
                 {
                     soundeffect.Play();
                     fireballList.RemoveAt(i);
-                    // Unlike the ball path, only num 1 to 12 flags a drop here.
-                    if (num>0 && num <13)
+                    // Unlike the ball path, only power-ups 1 to 12 flag a drop here.
+                    if (powerupNumber>0 && powerupNumber <13)
                     {
-                        list[0] = 1;
+                        details[0] = 1;
                     }
                     
-                    list[1] = num;
-                    list[2] = location.X;
-                    list[3] = location.Y;
+                    details[1] = powerupNumber;
+                    details[2] = location.X;
+                    details[3] = location.Y;
 
                     brickOut++;
-                    count = true;
+                    hit = true;
                     
                     return true;
                 }
@@ -114,7 +114,7 @@ namespace BreakingoutGame
         public void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.Draw(texture, location, drawArea, Color.White);
-            spriteBatch.Draw(texture, intvalue, Color.Red);
+            spriteBatch.Draw(texture, overlap, Color.Red);
         }
 
         public Rectangle Location
@@ -129,15 +129,15 @@ namespace BreakingoutGame
         {
             get
             {
-                return list;
+                return details;
             }
         }
 
-        public bool bCount
+        public bool Hit
         {
             get
             {
-                return count;
+                return hit;
             }
         }
 
