@@ -102,7 +102,7 @@ namespace BreakingoutGame
             switch (state)
             {
                 case Screen.Splash:
-                    splash.Update3();
+                    splash.Update();
                     if (splash.ActiveMenu)
                         state = Screen.Menu;
                     break;
@@ -150,7 +150,7 @@ namespace BreakingoutGame
         void NewGame()
         {
             levels = new Levels(screen, brickTexture, brickSound);
-            bricks = levels.brik();
+            bricks = levels.GetBricks();
             level = 1;
             lives = 3;
             bricksBroken = 0;
@@ -241,7 +241,7 @@ namespace BreakingoutGame
             {
                 powerup.update(gameTime);
                 powerup.PaddleCollision(paddle.GetBounds());
-                if (powerup.pUp)
+                if (powerup.Caught)
                 {
                     powerups.Remove(powerup);
                     ApplyPowerup(powerup.pNo);

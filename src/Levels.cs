@@ -26,10 +26,10 @@ namespace BreakingoutGame
         /// <summary>
         /// Keeps the play area, brick texture and sound so that every brick built here shares them.
         /// </summary>
-        public Levels(Rectangle playRect,Texture2D brikimg, SoundEffect soundeff)
+        public Levels(Rectangle playRect,Texture2D brickImg, SoundEffect soundeff)
         {
             playAreaRectangle = playRect;
-            brickImage = brikimg;
+            brickImage = brickImg;
             soundeffect2 = soundeff;
         }
         /// <summary>
@@ -1082,7 +1082,7 @@ namespace BreakingoutGame
         /// Returns the same list object, not a copy. Changes the caller makes are seen here, and
         /// later level calls keep appending to it.
         /// </summary>
-        public List<Brick> brik()
+        public List<Brick> GetBricks()
         {
             return bricks;
         }

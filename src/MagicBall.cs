@@ -11,7 +11,7 @@ namespace BreakingoutGame
     private Vector2 motion;
     private Rectangle area;
     private int count;
-    private float starreleaseTime1;
+    private float frameTimer;
     private Random rand = new Random();
 
     public int countStar
@@ -35,16 +35,16 @@ namespace BreakingoutGame
     /// </summary>
     public void update(GameTime gameTime)
     {
-      this.starreleaseTime1 -= (float) gameTime.ElapsedGameTime.TotalSeconds;
+      this.frameTimer -= (float) gameTime.ElapsedGameTime.TotalSeconds;
       this.position += this.motion;
-      if (this.starreleaseTime1 > 0)
+      if (this.frameTimer > 0)
         return;
       ++this.count;
       // Steps a 1 px source cell across the sheet and wraps back at x 32, giving 32 frames.
       this.area.X += this.area.Width;
       if (this.area.X == 32)
         this.area.X = 0;
-      this.starreleaseTime1 = 0.06f;
+      this.frameTimer = 0.06f;
     }
 
     public void draw(SpriteBatch sprite)

@@ -10,13 +10,13 @@ namespace BreakingoutGame
     /// </summary>
     class Powerups
     {
-        private Texture2D tempTexture;
+        private Texture2D texture;
         private Rectangle position, area, playArea;
         int powerupNO;
-        bool pup;
+        bool caught;
         public Powerups(Texture2D txtr, Rectangle pos, int pNo, Rectangle pArea)
         {
-            tempTexture = txtr;
+            texture = txtr;
             position = pos;
             powerupNO = pNo;
             playArea = pArea;
@@ -25,7 +25,7 @@ namespace BreakingoutGame
             // before the sheet.
             area = new Rectangle((powerupNO - 1) * 100, 0, 100, 100);
         }
-        public void update(GameTime gmtm)
+        public void update(GameTime gameTime)
         {
             // Falls one pixel per update, regardless of the elapsed game time.
             position.Y += 1;
@@ -41,20 +41,20 @@ namespace BreakingoutGame
         {
             // This flag is recomputed on every call, so it becomes false again as soon as the
             // power-up stops overlapping the paddle.
-            if (location.Intersects(paddleLocation)) pup = true;
-            else pup = false;
+            if (location.Intersects(paddleLocation)) caught = true;
+            else caught = false;
         }
         public void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(tempTexture, position, area, Color.White);
+            spriteBatch.Draw(texture, position, area, Color.White);
         }
         public Rectangle location
         {
             get { return position; }
         }
-        public bool pUp
+        public bool Caught
         {
-            get { return pup; }
+            get { return caught; }
         }
         public int pNo
         {

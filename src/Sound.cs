@@ -19,7 +19,7 @@ namespace BreakingoutGame
     private const int WMAppCom = 793;
 
     [DllImport("User32.dll")]
-    public static extern IntPtr SendMessageW(IntPtr hwnd, int msg, IntPtr WParam, IntPtr IParam);
+    public static extern IntPtr SendMessageW(IntPtr hwnd, int msg, IntPtr WParam, IntPtr LParam);
 
     public void up()
     {

@@ -15,7 +15,7 @@ namespace BreakingoutGame
         Texture2D logo;    /* Laster opp textuen */
 
         /// <summary>
-        /// Counts Update3 calls, not seconds, so the phase lengths depend on the update rate. It is
+        /// Counts Update calls, not seconds, so the phase lengths depend on the update rate. It is
         /// capped at 1000, so the checks at 50, 300 and 700 each fire only once.
         /// </summary>
         int timer = 1; /* regner ut hvor lang tid effekten skal vaøre på skjermen */
@@ -50,7 +50,7 @@ namespace BreakingoutGame
             user_name = WindowsIdentity.GetCurrent().Name.Split(new char[] { '\\' }); /* henter brukernavnet */
         }
         /*total av hele Splash teksten modusen og reglene for hvor langt timeren skal kjøres*/
-        public void Update3()
+        public void Update()
         {
             if (timer < 1000) /* timeren stopper etter 1000 oppdateringer */
                 timer++;

@@ -157,7 +157,7 @@ namespace BreakingoutGame.Tests
         {
             Levels levels = new Levels(Screen, null, null);
             typeof(Levels).GetMethod("Level" + level).Invoke(levels, null);
-            return levels.brik().Select(brick => brick.Location).ToArray();
+            return levels.GetBricks().Select(brick => brick.Location).ToArray();
         }
 
         [Fact]
