@@ -191,7 +191,7 @@ namespace BreakingoutGame
     public void setFrame(byte frame)
     {
       this.frame = frame;
-      // Selects sprite frame 3 at source x 42, for example.
+      // Selects the sprite frame; frame 3, for example, starts at source x 42.
       this.area.X = (byte) this.frame * 14;
     }
   }
